@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class EncyBtn : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    void OnMouseDown()
+    {
+        
+        Application.LoadLevel("Ensiklopedia");
+    }
+}

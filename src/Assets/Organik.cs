@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class Organik : MonoBehaviour
+{
+    public GameManager manager;
+
+    public AudioClip suaraBenar, suaraSalah;
+
+    private int isSuara1;
+
+    void OnTriggerEnter2D(Collider2D sampah)
+    {
+        print(sampah.name);
+
+        GetComponent<Animator>().SetTrigger("kebuka");
+
+        if (sampah.tag == "organik")
+        {
+            GetComponent<AudioSource>().PlayOneShot(suaraBenar);
+            manager.score += 10;
+            Destroy(sampah.gameObject);
+        }
+        else if (sampah.tag == "nonOrganik")
+        {
+            GetComponent<AudioSource>().PlayOneShot(suaraSalah);
+            manager.score -= 5;
+            Destroy(sampah.gameObject);
+        }
+        else if (sampah.tag == "logam")
+        {
+            GetComponent<AudioSource>().PlayOneShot(suaraSalah);
+            manager.score -= 5;
+            Destroy(sampah.gameObject);
+        }
+        else if (sampah.tag == "plastik")
+        {
+            GetComponent<AudioSource>().PlayOneShot(suaraSalah);
+            manager.score -= 5;
+            Destroy(sampah.gameObject);
+        }
+        else if (sampah.tag == "non-rec")
+        {
+            GetComponent<AudioSource>().PlayOneShot(suaraSalah);
+            manager.score -= 5;
+            Destroy(sampah.gameObject);
+        }
+        else if (sampah.tag == "kaca")
+        {
+            GetComponent<AudioSource>().PlayOneShot(suaraSalah);
+            manager.score -= 5;
+            Destroy(sampah.gameObject);
+        }
+        else if (sampah.tag == "paper")
+        {
+            GetComponent<AudioSource>().PlayOneShot(suaraSalah);
+            manager.score -= 5;
+            Destroy(sampah.gameObject);
+        }
+    }
+}

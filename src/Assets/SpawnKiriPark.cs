@@ -1,0 +1,32 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SpawnKiriPark : MonoBehaviour
+{
+    public GameObject Orang;
+    public GameObject[] TempatSampah;
+    float nungguPalingBentar = 6;
+    float nungguPalingLama = 13;
+    // Start is called before the first frame update
+    void Start()
+    {
+        StartCoroutine(DelaySpawn());
+    }
+
+    IEnumerator DelaySpawn()
+    {
+        while (true)
+        {
+            float randWaktu = Random.Range(nungguPalingBentar, nungguPalingLama);
+            yield return new WaitForSeconds(randWaktu);
+            float yPos = Random.Range(0.7f, -3.1f);
+            int randNum = Random.Range(0, TempatSampah.Length);
+            GameObject clone = Instantiate(Orang, new Vector3(transform.position.x, yPos, 0), Quaternion.identity);
+            Vector3 tempPos = new Vector3(transform.position.x, yPos, 0);
+            tempPos.x += 0.62f;
+            tempPos.y -= 0.78f;
+            GameObject clone1 = Instantiate(TempatSampah[randNum], tempPos, Quaternion.identity);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SpawnerKiriScript : MonoBehaviour
+{
+    public GameObject[] TempatSampah;
+    public GameObject Orang;
+    float nungguPalingBentar = 6;
+    float nungguPalingLama = 15;
+    // Start is called before the first frame update
+    void Start()
+    {
+        StartCoroutine(DelaySpawn());
+    }
+
+    IEnumerator DelaySpawn()
+    {
+        while (true)
+        {
+            float randWaktu = Random.Range(nungguPalingBentar, nungguPalingLama);
+            yield return new WaitForSeconds(randWaktu);
+            float yPos = Random.Range(0.7f, -3.1f);
+            int randNum = Random.Range(0, TempatSampah.Length);
+            GameObject clone = Instantiate(Orang, new Vector3(transform.position.x, yPos, 0), Quaternion.identity);
+            Vector3 tempPos = new Vector3(transform.position.x, yPos, 0);
+            tempPos.x += 0.52f;
+            tempPos.y -= 0.48f;
+            GameObject clone1 = Instantiate(TempatSampah[randNum], tempPos, Quaternion.identity);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class responkanan : MonoBehaviour
+{
+    public GameObject TempatSampah;
+    public GameObject[] Orang;
+    // Start is called before the first frame update
+    void Start()
+    {
+        StartCoroutine(DelaySpawn());
+    }
+
+    IEnumerator DelaySpawn()
+    {
+        while (true)
+        {
+            float randWaktu = Random.Range(1, 15);
+            yield return new WaitForSeconds(randWaktu);
+            float yPos = Random.Range(-1.02f, 0.1f);
+            int randNum = Random.Range(0, Orang.Length);
+            GameObject clone = Instantiate(Orang[randNum], new Vector3(transform.position.x, yPos, 0), Quaternion.identity);
+            Vector3 tempPos = new Vector3(transform.position.x, yPos, 0);
+            tempPos.x -= 0.5f;
+            tempPos.y -= 1.38f;
+            GameObject clone1 = Instantiate(TempatSampah, tempPos, Quaternion.identity);                    
+        }
+        
+    }
+}
