@@ -1,0 +1,77 @@
+// Stands in for the Unity engine: what a player sees and hears, written as lines of text.
+using System;
+
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+    }
+
+    public class Sprite : Object
+    {
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public void PlayOneShot(AudioClip clip)
+        {
+            if (enabled)
+            {
+                Console.WriteLine(FormattableString.Invariant($"sound: {clip.name} at volume {AudioListener.volume}"));
+            }
+        }
+    }
+
+    public static class AudioListener
+    {
+        static float level = 1;
+
+        public static float volume
+        {
+            get { return level; }
+            set
+            {
+                if (value != level)
+                {
+                    level = value;
+                    Console.WriteLine(FormattableString.Invariant($"volume: {value}"));
+                }
+            }
+        }
+    }
+
+    public class Animator : Behaviour
+    {
+        public void SetTrigger(string name)
+        {
+            Console.WriteLine(this.name + " animator: " + name);
+        }
+    }
+
+    public class Collider2D : Behaviour
+    {
+    }
+
+    public class Camera : Behaviour
+    {
+        public float fieldOfView;
+    }
+
+    public class SpriteRenderer : Component
+    {
+        Sprite shown;
+
+        public Sprite sprite
+        {
+            get { return shown; }
+            set
+            {
+                if (value != shown)
+                {
+                    shown = value;
+                    Console.WriteLine(this.name + " sprite: " + value.name);
+                }
+            }
+        }
+    }
+}
