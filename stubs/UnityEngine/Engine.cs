@@ -64,6 +64,15 @@ namespace UnityEngine
             }
         }
 
+        internal static void Change<T>(ref T field, T value, string line)
+        {
+            if (!EqualityComparer<T>.Default.Equals(field, value))
+            {
+                field = value;
+                Console.WriteLine(line);
+            }
+        }
+
         internal static void Call(Component target, string methodName, object value)
         {
             MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -84,14 +93,7 @@ namespace UnityEngine
         public static float timeScale
         {
             get { return scale; }
-            set
-            {
-                if (value != scale)
-                {
-                    scale = value;
-                    Console.WriteLine(FormattableString.Invariant($"time scale: {value}"));
-                }
-            }
+            set { Engine.Change(ref scale, value, FormattableString.Invariant($"time scale: {value}")); }
         }
     }
 

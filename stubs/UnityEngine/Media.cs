@@ -29,14 +29,7 @@ namespace UnityEngine
         public static float volume
         {
             get { return level; }
-            set
-            {
-                if (value != level)
-                {
-                    level = value;
-                    Console.WriteLine(FormattableString.Invariant($"volume: {value}"));
-                }
-            }
+            set { Engine.Change(ref level, value, FormattableString.Invariant($"volume: {value}")); }
         }
     }
 
@@ -64,14 +57,7 @@ namespace UnityEngine
         public Sprite sprite
         {
             get { return shown; }
-            set
-            {
-                if (value != shown)
-                {
-                    shown = value;
-                    Console.WriteLine(this.name + " sprite: " + value.name);
-                }
-            }
+            set { Engine.Change(ref shown, value, name + " sprite: " + value.name); }
         }
     }
 }

@@ -37,7 +37,9 @@ namespace UnityEngine
 
         public string tag = "Untagged";
         public Transform transform { get; }
-        public bool activeSelf { get; private set; } = true;
+        bool active = true;
+
+        public bool activeSelf => active;
 
         public GameObject(string name)
         {
@@ -65,11 +67,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
-            if (value != activeSelf)
-            {
-                activeSelf = value;
-                Console.WriteLine(name + (value ? ": shown" : ": hidden"));
-            }
+            Engine.Change(ref active, value, name + (value ? ": shown" : ": hidden"));
         }
 
         public T GetComponent<T>()
@@ -129,14 +127,7 @@ namespace UnityEngine
         public bool enabled
         {
             get { return on; }
-            set
-            {
-                if (value != on)
-                {
-                    on = value;
-                    Console.WriteLine(name + " " + GetType().Name + (value ? ": on" : ": off"));
-                }
-            }
+            set { Engine.Change(ref on, value, name + " " + GetType().Name + (value ? ": on" : ": off")); }
         }
     }
 

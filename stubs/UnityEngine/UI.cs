@@ -1,6 +1,4 @@
 // Stands in for the Unity engine: a UI text.
-using System;
-
 namespace UnityEngine.UI
 {
     public class Text : Behaviour
@@ -10,14 +8,7 @@ namespace UnityEngine.UI
         public string text
         {
             get { return shown; }
-            set
-            {
-                if (value != shown)
-                {
-                    shown = value;
-                    Console.WriteLine(name + " text: " + value);
-                }
-            }
+            set { Engine.Change(ref shown, value, name + " text: " + value); }
         }
     }
 }
