@@ -22,11 +22,11 @@ public class SpawnKiriPark : MonoBehaviour
             yield return new WaitForSeconds(randWaktu);
             float yPos = Random.Range(0.7f, -3.1f);
             int randNum = Random.Range(0, TempatSampah.Length);
-            GameObject clone = Instantiate(Orang, new Vector3(transform.position.x, yPos, 0), Quaternion.identity);
+            Instantiate(Orang, new Vector3(transform.position.x, yPos, 0), Quaternion.identity);
             Vector3 tempPos = new Vector3(transform.position.x, yPos, 0);
             tempPos.x += 0.62f;
             tempPos.y -= 0.78f;
-            GameObject clone1 = Instantiate(TempatSampah[randNum], tempPos, Quaternion.identity);
+            Instantiate(TempatSampah[randNum], tempPos, Quaternion.identity);
         }
     }
 }

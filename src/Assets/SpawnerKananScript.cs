@@ -20,11 +20,11 @@ public class SpawnerKananScript : MonoBehaviour
             yield return new WaitForSeconds(randWaktu);
             float yPos = Random.Range(0.7f, -3.1f);
             int randNum = Random.Range(1, TempatSampah.Length);
-            GameObject clone = Instantiate(Orang, new Vector3(transform.position.x, yPos, 0), Quaternion.identity);
+            Instantiate(Orang, new Vector3(transform.position.x, yPos, 0), Quaternion.identity);
             Vector3 tempPos = new Vector3(transform.position.x, yPos, 0);
             tempPos.x -= 0.48f;
             tempPos.y -= 0.48f;
-            GameObject clone1 = Instantiate(TempatSampah[randNum], tempPos, Quaternion.identity);
+            Instantiate(TempatSampah[randNum], tempPos, Quaternion.identity);
         }
         
     }

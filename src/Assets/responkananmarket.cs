@@ -20,11 +20,11 @@ public class responkananmarket : MonoBehaviour
             yield return new WaitForSeconds(randWaktu);
             float yPos = Random.Range(-1.02f, 0.1f);
             int randNum = Random.Range(0, Orang.Length);
-            GameObject clone = Instantiate(Orang[randNum], new Vector3(transform.position.x, yPos, 0), Quaternion.identity);
+            Instantiate(Orang[randNum], new Vector3(transform.position.x, yPos, 0), Quaternion.identity);
             Vector3 tempPos = new Vector3(transform.position.x, yPos, 0);
             tempPos.x -= 0.6f;
             tempPos.y -= 1.12f;
-            GameObject clone1 = Instantiate(TempatSampah, tempPos, Quaternion.identity);
+            Instantiate(TempatSampah, tempPos, Quaternion.identity);
         }
 
     }
