@@ -17,8 +17,7 @@ public class GameManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        int x = PlayerPrefs.GetInt("isSound1", 1);
-        if (x == 0)
+        if (PlayerPrefs.GetInt("isSound1", 1) == 0)
         {
             for (int i = 0; i < sumberSuara.Length; i++)
             {
